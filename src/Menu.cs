@@ -514,17 +514,13 @@ public class Menu : MonoBehaviour
 
 
     }
-    /// <summary>
-    /// Tournament 3 races turn on track2Audience, not track3Audience; only T3FirstRace uses
-    /// track3Audience.
-    /// </summary>
     public void T3SecondRace()
     {
         SoundLibrary.Instance.sounds[0].Stop();
         SoundLibrary.Instance.sounds[2].Play();
         bullSelectionCam.SetActive(true);
         GameManager.Instance.MenuCam.SetActive(false);
-        GameManager.Instance.track2Audience.SetActive(true);
+        GameManager.Instance.track3Audience.SetActive(true);
         ps_panel = true;
         ttr_panel = false;
         playerSelectionPanel.SetActive(true);
@@ -539,7 +535,7 @@ public class Menu : MonoBehaviour
         SoundLibrary.Instance.sounds[2].Play();
         bullSelectionCam.SetActive(true);
         GameManager.Instance.MenuCam.SetActive(false);
-        GameManager.Instance.track2Audience.SetActive(true);
+        GameManager.Instance.track3Audience.SetActive(true);
         ps_panel = true;
         ttr_panel = false;
         playerSelectionPanel.SetActive(true);
@@ -553,7 +549,7 @@ public class Menu : MonoBehaviour
         SoundLibrary.Instance.sounds[2].Play();
         bullSelectionCam.SetActive(true);
         GameManager.Instance.MenuCam.SetActive(false);
-        GameManager.Instance.track2Audience.SetActive(true);
+        GameManager.Instance.track3Audience.SetActive(true);
         ps_panel = true;
         ttr_panel = false;
         playerSelectionPanel.SetActive(true);
@@ -567,7 +563,7 @@ public class Menu : MonoBehaviour
         SoundLibrary.Instance.sounds[2].Play();
         bullSelectionCam.SetActive(true);
         GameManager.Instance.MenuCam.SetActive(false);
-        GameManager.Instance.track2Audience.SetActive(true);
+        GameManager.Instance.track3Audience.SetActive(true);
         ps_panel = true;
         ttr_panel = false;
         playerSelectionPanel.SetActive(true);
@@ -581,7 +577,7 @@ public class Menu : MonoBehaviour
         SoundLibrary.Instance.sounds[2].Play();
         bullSelectionCam.SetActive(true);
         GameManager.Instance.MenuCam.SetActive(false);
-        GameManager.Instance.track2Audience.SetActive(true);
+        GameManager.Instance.track3Audience.SetActive(true);
         ps_panel = true;
         ttr_panel = false;
         playerSelectionPanel.SetActive(true);

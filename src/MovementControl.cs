@@ -60,6 +60,25 @@ public class MovementControl : MonoBehaviour
             // frames; the first one to fire ends the boost.
             Invoke("Slow", 1);
             Debug.Log("Move");
+            // The arrow keys turn the bull while it runs.
+            Debug.Log("left");
+            if (Input.GetKey(KeyCode.LeftArrow))
+            {
+                isMoving = true;
+                Debug.Log("left");
+                bullAnimator1.SetBool("Run", true);
+                bullAnimator2.SetBool("Run", true);
+                isMoving = true;
+                transform.Rotate(0, -rotateSpeed * Time.deltaTime, 0);
+            }
+            if (Input.GetKey(KeyCode.RightArrow))
+            {
+                bullAnimator1.SetBool("Run", true);
+                bullAnimator2.SetBool("Run", true);
+                isMoving = true;
+                transform.Rotate(0, rotateSpeed * Time.deltaTime, 0);
+
+            }
         }
         else
         {
@@ -81,29 +100,6 @@ public class MovementControl : MonoBehaviour
                 bullAnimator2.SetBool("Run", false);
             }
 
-            // This block is in the branch where run is false, so the arrow-key steering below
-            // never runs.
-            if (run)
-            {
-                Debug.Log("left");
-                if (Input.GetKey(KeyCode.LeftArrow))
-                {
-                    isMoving = true;
-                    Debug.Log("left");
-                    bullAnimator1.SetBool("Run", true);
-                    bullAnimator2.SetBool("Run", true);
-                    isMoving = true;
-                    transform.Rotate(0, -rotateSpeed * Time.deltaTime, 0);
-                }
-                if (Input.GetKey(KeyCode.RightArrow))
-                {
-                    bullAnimator1.SetBool("Run", true);
-                    bullAnimator2.SetBool("Run", true);
-                    isMoving = true;
-                    transform.Rotate(0, rotateSpeed * Time.deltaTime, 0);
-
-                }
-            }
         }
     }
 

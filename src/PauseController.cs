@@ -52,6 +52,8 @@ public class PauseController : MonoBehaviour {
 		}
 		// This silences all audio until ResumeBtn clears it.
 		AudioListener.pause  = true;
+		// The race stands still until ResumeBtn, Restart or HomeBtn puts the time scale back.
+		Time.timeScale = 0f;
 		if(EndPoint.Instance.WinPanel.activeSelf == false || EndPoint.Instance.WinPanel.activeSelf == false)
 			pauseMenu.SetActive (true);
 		
