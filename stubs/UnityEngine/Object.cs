@@ -154,7 +154,13 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			var c = new T { gameObject = this };
+			return (T)AddComponent(typeof(T));
+		}
+
+		public Component AddComponent(Type type)
+		{
+			var c = (Component)Activator.CreateInstance(type);
+			c.gameObject = this;
 			components.Add(c);
 			Engine.Wake(this);
 			return c;
@@ -201,6 +207,8 @@ namespace UnityEngine
 		}
 		public Vector3 forward { get { return _rotation * Vector3.forward; } }
 		public Transform parent { get { return _parent; } }
+		public int childCount { get { return children.Count; } }
+		public Transform GetChild(int index) { return children[index]; }
 
 		public Vector3 TransformDirection(Vector3 direction) { return _rotation * direction; }
 		public void Rotate(float xAngle, float yAngle, float zAngle) { rotation = _rotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
