@@ -130,10 +130,7 @@ public class MenuTests
 	[Fact]
 	public void BrowsingShowsEachBullWithItsLockAndStopsAtTheEnds()
 	{
-		var host = Play.Start();
-		host.Do("Menu.Play");
-		host.Do("Menu.PlayFirstTournament");
-		host.Do("Menu.T1FirstRace");
+		var host = Play.Choose(Play.Start());
 		Assert.Contains("bullSelectionCam [bull2]", host.Do("Menu.BullSelectRight"));
 		Assert.False(Menu.Instance.secondPlayerBtn.activeSelf);
 		host.Do("Menu.BullSelectRight");
@@ -150,10 +147,7 @@ public class MenuTests
 	[Fact]
 	public void UnlockingTakesAndSavesCoinsOrSaysThereAreTooFew()
 	{
-		var host = Play.Start(("Coins", 400));
-		host.Do("Menu.Play");
-		host.Do("Menu.PlayFirstTournament");
-		host.Do("Menu.T1FirstRace");
+		var host = Play.Choose(Play.Start(("Coins", 400)));
 		host.Do("Menu.BullSelectRight");
 		Assert.Contains("playerSelectionPanel [player3Lock, player4Lock, rightBtn, leftBtn, secondPlayerBtn]", host.Do("Menu.UnlockSecondPlayer"));
 		Assert.Equal(50, PlayerPrefs.GetInt("Coins"));

@@ -26,13 +26,19 @@ static class Play
 		return host;
 	}
 
-	/// <summary>From the main menu to the countdown's end of a race of cup 1.</summary>
-	public static Host Race(Host host, string race = "Menu.T1FirstRace")
+	/// <summary>From the main menu to the bull selection of a race of cup 1.</summary>
+	public static Host Choose(Host host, string race = "Menu.T1FirstRace")
 	{
 		host.Do("Menu.Play");
 		host.Do("Menu.PlayFirstTournament");
 		host.Do(race);
-		host.Do("Menu.SelectFirstPlayer");
+		return host;
+	}
+
+	/// <summary>From the main menu to the countdown's end of a race of cup 1, with bull 1.</summary>
+	public static Host Race(Host host, string race = "Menu.T1FirstRace")
+	{
+		Choose(host, race).Do("Menu.SelectFirstPlayer");
 		Until(() => GameManager.Instance.racestart);
 		return host;
 	}

@@ -6,10 +6,7 @@ public class RaceTests
 	[Fact]
 	public void SelectingABullSpawnsTheOpponentThenTheBullThenCountsDown()
 	{
-		var host = Play.Start();
-		host.Do("Menu.Play");
-		host.Do("Menu.PlayFirstTournament");
-		host.Do("Menu.T1FirstRace");
+		var host = Play.Choose(Play.Start());
 		Assert.Contains("race: player not there, opponent 50.0 to go", host.Do("Menu.SelectFirstPlayer"));
 		Assert.Equal(10f, OppnentAi.Instance.maxSpeed);
 		Assert.False(OpponentSpawnr.Instance.oppnent.GetComponent<Movement>().enabled);
