@@ -20,6 +20,7 @@ static class Play
 	/// <summary>The game started again on the same saved preferences, past the splash.</summary>
 	public static Host Restart()
 	{
+		// Set again, the saved file is read anew, as by a game that starts again.
 		PlayerPrefs.filePath = PlayerPrefs.filePath;
 		var host = new Host();
 		host.Do("wait 2.3");

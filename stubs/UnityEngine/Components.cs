@@ -48,7 +48,6 @@ namespace UnityEngine
 
 		public void SetFloat(string name, float value) { Set(name, value); }
 		public void SetBool(string name, bool value) { Set(name, value); }
-		public bool GetBool(string name) { return parameters != null && parameters.TryGetValue(name, out object v) && (bool)v; }
 
 		// Made on first use, so that a copy of a prefab never shares the prefab's parameters.
 		void Set(string name, object value)

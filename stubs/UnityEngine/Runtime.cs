@@ -46,25 +46,12 @@ namespace UnityEngine
 	/// <summary>Writes to a log file, not to the screen.</summary>
 	public static class Debug
 	{
-		static string path = Environment.GetEnvironmentVariable("UNITY_LOG") ?? "Player.log";
 		static StreamWriter log;
-
-		public static string logPath
-		{
-			get { return path; }
-			set
-			{
-				Flush();
-				log?.Dispose();
-				log = null;
-				path = value;
-			}
-		}
 
 		public static void Log(object message)
 		{
 			if (log == null)
-				log = new StreamWriter(path, true);
+				log = new StreamWriter(Environment.GetEnvironmentVariable("UNITY_LOG") ?? "Player.log", true);
 			log.WriteLine(message);
 		}
 		public static void LogWarning(object message) { Log("Warning: " + message); }
