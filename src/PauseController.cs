@@ -37,6 +37,8 @@ public class PauseController : MonoBehaviour {
 		Debug.Log("a");
 		pauseMenu.SetActive (false);
 		p_menu = false;
+		SoundLibrary.Instance.sounds [1].Play ();
+		AudioListener.pause  = false;
 		Time.timeScale = 1f;
 		
 	}
@@ -79,6 +81,7 @@ public class PauseController : MonoBehaviour {
 		Destroy(OpponentSpawnr.Instance.oppnent);
 		Destroy(GameManager.Instance.player);
 		GameManager.Instance.raceEnd = false;
+		AudioListener.pause  = false;
 		// Time.timeScale is global and survives scene loads, so it is reset here.
 		Time.timeScale = 1f;
 			

@@ -105,9 +105,17 @@ public class RaceTests
 		Assert.Contains("sound on, playing: menuMusic, raceMusic", resumed);
 		Assert.NotEqual(opponent, OpponentSpawnr.Instance.oppnent.transform.position);
 		host.Do("PauseController.PauseBtn");
-		Assert.Contains("race: player 50.0 to go, opponent 50.0 to go", host.Do("PauseController.Restart"));
+		string restarted = host.Do("PauseController.Restart");
+		Assert.Contains("race: player 50.0 to go, opponent 50.0 to go", restarted);
+		Assert.Contains("sound on, playing: menuMusic, raceMusic", restarted);
 		Assert.False(GameManager.Instance.racestart);
 		Play.Until(() => GameManager.Instance.timerPanel.activeSelf);
 		Play.Until(() => GameManager.Instance.racestart);
+		Assert.Contains("sound on, playing: menuMusic, raceMusic", host.Do("wait 0.1"));
+		host.Do("PauseController.PauseBtn");
+		host.Do("PauseController.HomeBtn");
+		string home = host.Do("wait 0.1");
+		Assert.Contains("shown: mainMenu", home);
+		Assert.Contains("sound on", home);
 	}
 }
