@@ -2,13 +2,14 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Holds the state of the race the other scripts share: the chosen bull, the coins, the tournament
-/// and race, and the track objects. It spawns the player's bull, starts the race and keeps the coin
-/// total.
+/// Holds the state of the race the other scripts share: the highest unlocked bull and the chosen
+/// one, the coins, the tournament and race, and the track objects. It spawns the player's bull,
+/// starts the race and keeps the coin total.
 /// </summary>
 public class GameManager : MonoBehaviour {
 
 	public int bull;
+	public int selectedBull;
 	public int totalCoins;
 	public int coins;
 	public int race;
@@ -61,7 +62,7 @@ public class GameManager : MonoBehaviour {
 	public void SpawnPlayer()
 	{
 		GameObject spawnPoint = SpawnPoint();
-		player = Instantiate(playerPrefabs[bull - 1], spawnPoint.transform.position, spawnPoint.transform.rotation) as GameObject;
+		player = Instantiate(playerPrefabs[selectedBull - 1], spawnPoint.transform.position, spawnPoint.transform.rotation) as GameObject;
 	}
 	
 	/// <summary>

@@ -604,9 +604,7 @@ public class Menu : MonoBehaviour
         playerSelectionPanel.SetActive(false);
         GameManager.Instance.MenuCam.SetActive(false);
         bullSelectionCam.SetActive(false);
-        // The chosen bull is written into the same field that the selection screens read as the
-        // unlock level.
-        GameManager.Instance.bull = 1;
+        GameManager.Instance.selectedBull = 1;
         OpponentSpawnr.Instance.SpawnEnemy(GameManager.Instance.tournament, GameManager.Instance.race);
     }
     /// <summary>
@@ -621,7 +619,7 @@ public class Menu : MonoBehaviour
         playerSelectionPanel.SetActive(false);
         gamePanel.SetActive(true);
         GameManager.Instance.MenuCam.SetActive(false);
-        GameManager.Instance.bull = 2;
+        GameManager.Instance.selectedBull = 2;
         OpponentSpawnr.Instance.SpawnEnemy(GameManager.Instance.tournament, GameManager.Instance.race);
     }
     public void SelectThirdPlayer()
@@ -633,7 +631,7 @@ public class Menu : MonoBehaviour
         playerSelectionPanel.SetActive(false);
         gamePanel.SetActive(true);
         GameManager.Instance.MenuCam.SetActive(false);
-        GameManager.Instance.bull = 3;
+        GameManager.Instance.selectedBull = 3;
         OpponentSpawnr.Instance.SpawnEnemy(GameManager.Instance.tournament, GameManager.Instance.race);
     }
     public void SelectFourthPlayer()
@@ -645,7 +643,7 @@ public class Menu : MonoBehaviour
         playerSelectionPanel.SetActive(false);
         gamePanel.SetActive(true);
         GameManager.Instance.MenuCam.SetActive(false);
-        GameManager.Instance.bull = 4;
+        GameManager.Instance.selectedBull = 4;
         OpponentSpawnr.Instance.SpawnEnemy(GameManager.Instance.tournament, GameManager.Instance.race);
     }
     /// <summary>

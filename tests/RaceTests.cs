@@ -72,7 +72,7 @@ public class RaceTests
 	[Fact]
 	public void LosingAddsNothingAndNextOrHomeLeaveTheRace()
 	{
-		var host = Play.Race(Play.Start(("Coins", 30)));
+		var host = Play.Race(Play.Start(("Coins", 30), ("Player", 2)));
 		string lost = host.Do("wait 5.5");
 		Assert.Contains("LosePanel [loseCoinsText \"0\"]", lost);
 		Assert.Contains("an ad shows", lost);
@@ -81,6 +81,8 @@ public class RaceTests
 		string next = host.Do("Menu.Next");
 		Assert.Contains("shown: firstTournamentRacePanel [t1Level1Unlock, t1Level2Lock, t1Level3Lock]", next);
 		Assert.DoesNotContain("race:", next);
+		host.Do("Menu.T1FirstRace");
+		Assert.Contains("playerSelectionPanel [player3Lock, player4Lock, rightBtn, leftBtn, secondPlayerBtn]", host.Do("Menu.BullSelectRight"));
 		host.Do("PauseController.HomeBtn");
 		Assert.Contains("shown: mainMenu [totalCoinsText \"30\"]\n", host.Do("wait 0.1"));
 		Assert.Equal(1, Application.loadedLevel);
