@@ -56,9 +56,9 @@ public class MovementControl : MonoBehaviour
             bullAnimator2.SetFloat("run", currentSpeed);
             bullAnimator1.SetBool("Run", true);
             bullAnimator2.SetBool("Run", true);
-            // Invoke is called every frame while run is set, so a Slow is queued for each of those
-            // frames; the first one to fire ends the boost.
-            Invoke("Slow", 1);
+            // One Slow is queued at a time, so the boost ends one second after it began.
+            if (!IsInvoking("Slow"))
+                Invoke("Slow", 1);
             Debug.Log("Move");
             // The arrow keys turn the bull while it runs.
             Debug.Log("left");

@@ -32,6 +32,12 @@ public class RaceTests
 		host.Do("wait 2");
 		Assert.Equal(0f, MovementControl.Instance.currentSpeed);
 		Assert.True(OppnentAi.Instance.oppnentReady);
+		// A tap soon after a boost ends gives a whole boost again.
+		host.Do("hold Menu.Run 0.5");
+		host.Do("wait 0.7");
+		host.Do("Menu.Run");
+		host.Do("wait 0.3");
+		Assert.True(MovementControl.Instance.currentSpeed > 10);
 	}
 
 	[Fact]

@@ -188,6 +188,11 @@ namespace UnityEngine
 		{
 			Engine.invokes.Add(new Engine.Pending { target = this, method = methodName, due = Time.time + time });
 		}
+
+		public bool IsInvoking(string methodName)
+		{
+			return Engine.invokes.Exists(p => p.target == this && p.method == methodName);
+		}
 	}
 
 	public class Transform : Component
