@@ -167,12 +167,6 @@ public class SplashScreen : MonoBehaviour
 					}
 				}
 			}
-			// ready is set in Update when the wait ends. It causes one load and is then cleared.
-			if(ready)
-			{
-				Application.LoadLevel(levelToLoad);
-				ready = false;
-			}
 			if(alpha<0.0f)
 			{
 				if(splashType == SplashType.FadeOutThenLoadNextLevel) {

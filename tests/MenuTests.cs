@@ -16,7 +16,10 @@ public class MenuTests
 		Assert.Contains("splash logo, alpha 1.00", loaded);
 		Assert.Contains("shown: mainMenu", loaded);
 		Assert.Equal(1, Application.loadedLevel);
-		Assert.DoesNotContain("splash", host.Do("wait 2.5"));
+		host.Do("Menu.Options");
+		string faded = host.Do("wait 2.5");
+		Assert.DoesNotContain("splash", faded);
+		Assert.Contains("shown: optionMenu", faded);
 		Assert.DoesNotContain(Engine.sceneObjects, go => go.name == "SplashCamera");
 	}
 
