@@ -477,8 +477,8 @@ public class LevelManager : MonoBehaviour
 
     /// <summary>
     /// The back button on race selection hides all three race panels, because only one is open at a
-    /// time and this does not track which one it is. It clears every panel flag and then shows
-    /// tournament selection.
+    /// time and this does not track which one it is. It clears their flags and then shows
+    /// tournament selection and sets its flag.
     /// </summary>
     public void LBack()
     {
@@ -489,8 +489,6 @@ public class LevelManager : MonoBehaviour
         Menu.Instance.ftr_panel = false;
         Menu.Instance.str_panel = false;
         Menu.Instance.ttr_panel = false;
-        // This sets m_menu rather than t_menu, even though the panel shown is tournament selection
-        // and the main menu is not activated here.
-        Menu.Instance.m_menu = true;
+        Menu.Instance.t_menu = true;
     }
 }

@@ -56,7 +56,7 @@ public class PauseController : MonoBehaviour {
 		AudioListener.pause  = true;
 		// The race stands still until ResumeBtn, Restart or HomeBtn puts the time scale back.
 		Time.timeScale = 0f;
-		if(EndPoint.Instance.WinPanel.activeSelf == false || EndPoint.Instance.WinPanel.activeSelf == false)
+		if(EndPoint.Instance.WinPanel.activeSelf == false && EndPoint.Instance.LosePanel.activeSelf == false)
 			pauseMenu.SetActive (true);
 		
 		
