@@ -33,7 +33,6 @@ public class SplashScreen : MonoBehaviour
 	public Texture2D splashLogo;
 	
 	public bool waitForInput = false;
-	private bool ready = false;
 	
 	public bool startAutomatically = true;
 	
@@ -123,8 +122,6 @@ public class SplashScreen : MonoBehaviour
 					|| waitForInput && Input.anyKey)
 				{
 					this.status=FadeStatus.FadeOut;
-
-					ready = true;
 				}
 				break;
 				
