@@ -80,13 +80,9 @@ public class Movement : MonoBehaviour
             // the remaining angle.
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
 
-            Vector3 forward = transform.TransformDirection(Vector3.forward);
-
-
-            float curSpeed = speed;
             // Moves along the current facing, not straight at the waypoint, so a tight turn can
             // overshoot the capture box.
-            transform.position += transform.forward * curSpeed * Time.deltaTime;
+            transform.position += transform.forward * speed * Time.deltaTime;
         }
         else if (pB)
         {
@@ -95,11 +91,7 @@ public class Movement : MonoBehaviour
 
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
 
-            Vector3 forward = transform.TransformDirection(Vector3.forward);
-
-
-            float curSpeed = speed;
-            transform.position += transform.forward * curSpeed * Time.deltaTime;
+            transform.position += transform.forward * speed * Time.deltaTime;
         }
         else if (pC)
         {
@@ -108,11 +100,7 @@ public class Movement : MonoBehaviour
 
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
 
-            Vector3 forward = transform.TransformDirection(Vector3.forward);
-
-
-            float curSpeed = speed;
-            transform.position += transform.forward * curSpeed * Time.deltaTime;
+            transform.position += transform.forward * speed * Time.deltaTime;
         }
         else if (pD)
         {
@@ -121,11 +109,7 @@ public class Movement : MonoBehaviour
 
             transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smooth);
 
-            Vector3 forward = transform.TransformDirection(Vector3.forward);
-
-
-            float curSpeed = speed;
-            transform.position += transform.forward * curSpeed * Time.deltaTime;
+            transform.position += transform.forward * speed * Time.deltaTime;
         }
 
 

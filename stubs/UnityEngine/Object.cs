@@ -215,7 +215,6 @@ namespace UnityEngine
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
 
-		public Vector3 TransformDirection(Vector3 direction) { return _rotation * direction; }
 		public void Rotate(float xAngle, float yAngle, float zAngle) { rotation = _rotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
 
 		// A child takes its parent's place in or out of the scene.
