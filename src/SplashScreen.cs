@@ -80,8 +80,8 @@ public class SplashScreen : MonoBehaviour
 		{
 			this.splashLogoPos.x = 0;
 			this.splashLogoPos.y = 0;
-			this.splashLogoPos.width = (float) Screen.width;
-			this.splashLogoPos.height =(float) Screen.height;
+			this.splashLogoPos.width = Screen.width;
+			this.splashLogoPos.height = Screen.height;
 		}
 		
 		if(splashType == SplashType.LoadNextLevelThenFadeOut) {
